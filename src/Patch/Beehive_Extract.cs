@@ -35,10 +35,10 @@ namespace BetterBeehives.Patch
                     return;
                 }
 
-                var randomCirlce = UnityEngine.Random.insideUnitCircle * 0.5f;
+                var randomCircle = UnityEngine.Random.insideUnitCircle * 0.5f;
                 // The spawn height rises 0.25 per honey unit taken, so larger harvests drop from
                 // higher up.
-                var pos = __instance.m_spawnPoint.position + new Vector3(randomCirlce.x, 0.25f * __state, randomCirlce.y);
+                var pos = __instance.m_spawnPoint.position + new Vector3(randomCircle.x, 0.25f * __state, randomCircle.y);
                 var beeDropPrefab = ObjectDB.instance.GetItemPrefab("QueenBee").GetComponent<ItemDrop>();
                 UnityEngine.Object.Instantiate<ItemDrop>(beeDropPrefab, pos, Quaternion.identity);
 
