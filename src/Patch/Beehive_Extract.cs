@@ -29,7 +29,7 @@ namespace BetterBeehives.Patch
 
                 // The chance scales with how full the hive was. For example, 2 of 4 honey with a
                 // chance of 0.05 gives 0.025.
-                var queenBeeDropChance = (float)__state / (float)__instance.m_maxHoney * ConfigManager.QueenBeeDropChance.Value;
+                var queenBeeDropChance = (float)__state / __instance.m_maxHoney * ConfigManager.QueenBeeDropChance.Value;
                 if (UnityEngine.Random.Range(0f, 1f) > queenBeeDropChance)
                 {
                     return;
